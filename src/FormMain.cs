@@ -999,6 +999,7 @@ namespace Cmm
 
             MyTreeNode ntn = new MyTreeNode();
             ntn.Text = DEFAULT_ELEM_TEXT;
+            ntn.tagName = DATA_TAG_ITEM;
 
             InsertTreeNode(ntn, TreeUndoType.AddSibling);
             treeView.SelectedNode = ntn;
@@ -1012,6 +1013,7 @@ namespace Cmm
 
             MyTreeNode ctn = new MyTreeNode();
             ctn.Text = DEFAULT_ELEM_TEXT;
+            ctn.tagName = DATA_TAG_ITEM;
 
             AddSubMenu(ctn);
 
@@ -1046,11 +1048,13 @@ namespace Cmm
         private void treeMoveUp_Click(object sender, EventArgs e)
         {
             MoveTreeNodeUp();
+            EnableAllUndo(UndoSource.Tree);
         }
 
         private void treeMoveDown_Click(object sender, EventArgs e)
         {
             MoveTreeNodeDown();
+            EnableAllUndo(UndoSource.Tree);
         }
 
         private void treeCut_Click(object sender, EventArgs e)
