@@ -159,11 +159,16 @@ namespace Cmm
 		}
 
 		/// <summary>
-		/// Opens the site's page at the path, which starts with "/", in the user's browser.
+		/// Opens the site's page at the path, which starts with "/", in the user's browser. Mono
+		/// hands a web address given to Process.Start to no browser, so on Unix the desktop's
+		/// xdg-open gets it.
 		/// </summary>
 		internal static void WebsiteOpenPage( string path )
 		{
-			Process.Start( WEBSITE_URL + path );
+			if ( Environment.OSVersion.Platform == PlatformID.Unix )
+				Process.Start( "xdg-open", WEBSITE_URL + path );
+			else
+				Process.Start( WEBSITE_URL + path );
 		}
 	}
 }

@@ -137,15 +137,25 @@ namespace Cmm.Tests
 		}
 
 		/// <summary>
-		/// Types the text into a property of one of the form's grids, as the user does: the
-		/// property's converter reads it and the value is set on the grid's object.
+		/// Types the text into a property of one of the form's grids, as the user does: the grid
+		/// converts it, sets it on its object and raises PropertyValueChanged.
 		/// </summary>
 		internal static void SetProperty( FormMain f, string grid, string name, string text )
 		{
-			PropertyGrid pg = Find<PropertyGrid>( f, grid );
-			System.ComponentModel.PropertyDescriptor pd = System.ComponentModel.TypeDescriptor.GetProperties( pg.SelectedObject )[name];
-			pd.SetValue( pg.SelectedObject, pd.Converter.ConvertFromString( text ) );
-			pg.Refresh();
+			GridItem root = Find<PropertyGrid>( f, grid ).SelectedGridItem;
+			while ( root.Parent != null )
+				root = root.Parent;
+			GridItem item = GridItems( root ).First( i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == name );
+			object[] args = { text, null };
+			item.GetType().GetMethod( "SetValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+				null, new[] { typeof( object ), typeof( string ).MakeByRefType() }, null ).Invoke( item, args );
+			if ( args[1] != null )
+				throw new ArgumentException( (string) args[1] );
+		}
+
+		static IEnumerable<GridItem> GridItems( GridItem item )
+		{
+			return item.GridItems.Cast<GridItem>().SelectMany( i => new[] { i }.Concat( GridItems( i ) ) );
 		}
 
 		/// <summary>
@@ -179,6 +189,56 @@ namespace Cmm.Tests
 			}
 		}
 
+		internal static void ClickLink( Form dlg, string name )
+		{
+			LinkLabel link = Find<LinkLabel>( dlg, name );
+			typeof( LinkLabel ).GetMethod( "OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic )
+				.Invoke( link, new object[] { new LinkLabelLinkClickedEventArgs( link.Links[0] ) } );
+		}
+
+		/// <summary>
+		/// Puts recording stand-ins for the user's browser (xdg-open) and the help viewer in
+		/// place of the real ones; returns the file where they write what they were handed.
+		/// </summary>
+		internal static string RecordLaunches()
+		{
+			string dir = NewFolder();
+			Directory.CreateDirectory( dir );
+			string record = Path.Combine( dir, "launched.txt" );
+			foreach ( string program in new[] { "xdg-open", "help-viewer" } )
+			{
+				string script = Path.Combine( dir, program );
+				File.WriteAllText( script, "#!/bin/sh\necho \"" + program + " $@\" >> " + record + "\n" );
+				System.Diagnostics.Process.Start( "chmod", "+x " + script ).WaitForExit();
+			}
+			Environment.SetEnvironmentVariable( "PATH", dir + ":" + Environment.GetEnvironmentVariable( "PATH" ) );
+			Environment.SetEnvironmentVariable( "MONO_HELP_VIEWER", Path.Combine( dir, "help-viewer" ) );
+			return record;
+		}
+
+		/// <summary>
+		/// Waits for the recorded launch, and returns all that was recorded.
+		/// </summary>
+		internal static string Launched( string record, string line )
+		{
+			Pump( () => File.Exists( record ) && File.ReadAllText( record ).Contains( line ) );
+			return File.ReadAllText( record );
+		}
+
+		/// <summary>
+		/// Picks the first colour of the colour dialog's palette that isn't white, and presses OK.
+		/// </summary>
+		internal static System.Drawing.Color PickColor( Form dlg )
+		{
+			System.Reflection.FieldInfo color = typeof( ColorDialog ).Assembly.GetType( "System.Windows.Forms.ColorDialog+BaseColorControl+SmallColorControl" )
+				.GetField( "internalcolor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic );
+			Control swatch = Controls( dlg ).Where( c => c.GetType().Name == "SmallColorControl" )
+				.First( c => ( (System.Drawing.Color) color.GetValue( c ) ).ToArgb() != System.Drawing.Color.White.ToArgb() );
+			typeof( Control ).GetMethod( "OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).Invoke( swatch, new object[] { EventArgs.Empty } );
+			ClickButton( dlg, "OK" );
+			return (System.Drawing.Color) color.GetValue( swatch );
+		}
+
 		internal static string NewFolder()
 		{
 			string fldr = Path.Combine( Path.GetTempPath(), "cmm-test-" + Guid.NewGuid().ToString( "N" ) );
@@ -199,14 +259,14 @@ namespace Cmm.Tests
 				ClickButton( dlg, "OK" );
 			} );
 			Click( f, "toolStripMenuItem2" );
-			WaitForPreview( f );
+			WaitForPreview( f, fldr );
 			return fldr;
 		}
 
-		internal static void WaitForPreview( FormMain f )
+		internal static void WaitForPreview( FormMain f, string fldr )
 		{
-			Pump( () => f.browser.Url != null && f.browser.Url.AbsolutePath.EndsWith( "TMP1.htm" ) && ClientUtil.GetCssText( f.browser ) != null
-				&& PreviewMenu( f ).Contains( "cm-nav" ) );
+			Pump( () => f.browser.Document != null && f.browser.Url == new Uri( Path.Combine( fldr, "TMP1.htm" ) )
+				&& ClientUtil.GetCssText( f.browser ) != null && PreviewMenu( f ).Contains( "cm-nav" ) );
 		}
 
 		internal static string PreviewMenu( FormMain f )
@@ -236,9 +296,15 @@ namespace Cmm.Tests
 			return nodes.Cast<TreeNode>().SelectMany( n => new[] { n.Text }.Concat( Flat( n.Nodes ) ) ).ToArray();
 		}
 
+		/// <summary>
+		/// Closes the main window, as the user does, then lets go of the windows that the
+		/// program's end would take with it.
+		/// </summary>
 		internal static void Close( FormMain f )
 		{
 			f.Close();
+			foreach ( Form other in Application.OpenForms.Cast<Form>().ToArray() )
+				other.Dispose();
 			f.Dispose();
 			Application.DoEvents();
 		}
