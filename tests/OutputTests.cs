@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -19,8 +20,7 @@ namespace Cmm.Tests
 
 		static bool WidthReadOnly( FormMain f )
 		{
-			PropertyGrid grid = Ui.Find<PropertyGrid>( f, "gridOutput" );
-			return new OutputPropTab().GetProperties( grid.SelectedObject, null )["MenuContainerWidth"].IsReadOnly;
+			return Ui.GridItem( f, "gridOutput", "MenuContainerWidth" ).PropertyDescriptor.IsReadOnly;
 		}
 
 		[Fact]
@@ -32,7 +32,7 @@ namespace Cmm.Tests
 				f.ignoreCenterPropSet = f.ignoreStretchPropSet = string.Empty;
 				string fldr = Ui.NewProject( f );
 				Assert.Equal( "HTML 4.01 Transitional", Ui.GetProperty( f, "gridOutput", "Dtd" ) );
-				Assert.Null( new OutputPropTab().GetProperties( Ui.Find<PropertyGrid>( f, "gridOutput" ).SelectedObject, null )["MenuStretch"] );
+				Assert.Throws<InvalidOperationException>( () => Ui.GridItem( f, "gridOutput", "MenuStretch" ) );
 
 				AnswerNotice( true );
 				Ui.SetProperty( f, "gridOutput", "MenuCenter", "True" );

@@ -142,15 +142,23 @@ namespace Cmm.Tests
 		/// </summary>
 		internal static void SetProperty( FormMain f, string grid, string name, string text )
 		{
-			GridItem root = Find<PropertyGrid>( f, grid ).SelectedGridItem;
-			while ( root.Parent != null )
-				root = root.Parent;
-			GridItem item = GridItems( root ).First( i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == name );
+			GridItem item = GridItem( f, grid, name );
 			object[] args = { text, null };
 			item.GetType().GetMethod( "SetValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
 				null, new[] { typeof( object ), typeof( string ).MakeByRefType() }, null ).Invoke( item, args );
 			if ( args[1] != null )
 				throw new ArgumentException( (string) args[1] );
+		}
+
+		/// <summary>
+		/// The row of the property as the grid shows it.
+		/// </summary>
+		internal static GridItem GridItem( FormMain f, string grid, string name )
+		{
+			GridItem root = Find<PropertyGrid>( f, grid ).SelectedGridItem;
+			while ( root.Parent != null )
+				root = root.Parent;
+			return GridItems( root ).First( i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == name );
 		}
 
 		static IEnumerable<GridItem> GridItems( GridItem item )

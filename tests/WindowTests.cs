@@ -137,6 +137,8 @@ namespace Cmm.Tests
 			f.Location = new Point( 30, 40 );
 			f.browserBackground = Color.Navy.ToArgb().ToString();
 			f.ignoreRelativeUrlWarn = f.ignoreProjOverwrite = "true";
+			for ( int i = 0; i < 40; i++ )
+				f.projFldrHistList.Add( "/history/" + i );
 			Ui.Find<Button>( f, "btnShowSepWin" ).PerformClick();
 			Application.OpenForms.OfType<MenuPreviewWindow>().Single().Location = new Point( 300, 200 );
 			Ui.Close( f );
@@ -149,6 +151,7 @@ namespace Cmm.Tests
 				Assert.Equal( new Point( 300, 200 ), Application.OpenForms.OfType<MenuPreviewWindow>().Single().Location );
 				Assert.Equal( Color.Navy.ToArgb(), f.GetBrowserBackgroundColor().ToArgb() );
 				Assert.Equal( fldr, f.projFldrHistList[0] );
+				Assert.Equal( 30, f.projFldrHistList.Count );
 				Assert.Equal( new[] { "true", "true" }, new[] { f.ignoreRelativeUrlWarn, f.ignoreProjOverwrite } );
 			}
 			finally

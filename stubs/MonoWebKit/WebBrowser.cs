@@ -126,16 +126,19 @@ namespace Mono.WebKit
             catch { }
         }
 
-        // Loads off the UI thread (no synchronization context there, so nothing waits on the
-        // UI thread), then swaps the document and raises the events on the UI thread.
+        // As a browser does, starts fetching once the UI thread is back in its message loop, so
+        // that the caller can still write the files the page uses. Loads off the UI thread (no
+        // synchronization context there, so nothing waits on the UI thread), then swaps the
+        // document and raises the events on the UI thread.
         void Begin(string url, string html)
         {
             Cancel();
             var cts = pending = new CancellationTokenSource();
             int id = loadId;
             var sync = ui ?? new WindowsFormsSynchronizationContext();
-            Task.Run(async () =>
+            sync.Post(_ => Task.Run(async () =>
             {
+                if (cts.IsCancellationRequested) return;
                 var context = BrowsingContext.New(config);
                 ADocument d = null;
                 try
@@ -148,8 +151,8 @@ namespace Mono.WebKit
                 if (cts.IsCancellationRequested) return;
                 if (d == null)
                     d = await context.OpenAsync(r => r.Content("").Address(url));
-                sync.Post(_ => Finish(id, cts, d, url), null);
-            });
+                sync.Post(__ => Finish(id, cts, d, url), null);
+            }), null);
         }
 
         void Finish(int id, CancellationTokenSource cts, ADocument d, string url)
@@ -178,7 +181,8 @@ namespace Mono.WebKit
         public event NavigationRequestedEventHandler NavigationRequested;
     }
 
-    // Serves file: URLs (pages and their style sheets and scripts) from the disk.
+    // Serves file: URLs (pages and their style sheets and scripts) from the disk, read at once
+    // and without locking the file, as a browser does.
     sealed class FileRequester : BaseRequester
     {
         public override bool SupportsProtocol(string protocol) => protocol == "file";
@@ -187,11 +191,16 @@ namespace Mono.WebKit
         {
             string path = new Uri(request.Address.Href).LocalPath;
             bool found = File.Exists(path);
+            var content = new MemoryStream();
+            if (found)
+                using (var file = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                    file.CopyTo(content);
+            content.Position = 0;
             return Task.FromResult<IResponse>(new DefaultResponse
             {
                 Address = request.Address,
                 StatusCode = found ? HttpStatusCode.OK : HttpStatusCode.NotFound,
-                Content = found ? (Stream)File.OpenRead(path) : new MemoryStream(),
+                Content = content,
             });
         }
     }
