@@ -1401,7 +1401,7 @@ namespace Cmm
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            Close();
         }
 
         private void EnableComponentsOnMenuDataLoad()

@@ -141,7 +141,9 @@ namespace Cmm.Tests
 				f.projFldrHistList.Add( "/history/" + i );
 			Ui.Find<Button>( f, "btnShowSepWin" ).PerformClick();
 			Application.OpenForms.OfType<MenuPreviewWindow>().Single().Location = new Point( 300, 200 );
+			Ui.Click( f, "exitToolStripMenuItem" );
 			Ui.Close( f );
+			Assert.False( File.Exists( Path.Combine( fldr, "TMP1.htm" ) ) || File.Exists( Path.Combine( fldr, "TMP2.htm" ) ) );
 
 			f = Ui.Start( false );
 			try
