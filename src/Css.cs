@@ -102,9 +102,9 @@ namespace Cmm
 		{
 			string s =  ClientUtil.GetCssText( browser );
 			// Line breaks, tabs and form feeds are removed so each rule matches as one
-			// "name{body}" run; the text is lowercased so names and values compare exactly.
+			// "name{body}" run; selector and attribute names are lowercased so they compare
+			// exactly, and values keep their case.
 			s = Regex.Replace( s, "\n|\r|\t|\u000c", ""  );
-			s = s.ToLower();
 			// Nested braces and empty bodies do not match this pattern, so such rules are skipped.
 			MatchCollection mc = Regex.Matches( s, @"[^{]+[{][^}]+[}]" );
 			Selector[] sels = new Selector[mc.Count];
@@ -113,7 +113,7 @@ namespace Cmm
 			foreach ( Match m in mc )
 			{
 				// The selector name keeps any spaces before "{".
-				string selName = Regex.Match( m.Value, "[^{]+" ).Value;
+				string selName = Regex.Match( m.Value, "[^{]+" ).Value.ToLower();
 
 				sels[i] = new Selector( selName, GetSelectorAttribs( m.Value ) );
 				i++;
@@ -134,7 +134,7 @@ namespace Cmm
 				string attribStr = m.Value;
 				// A declaration with no colon gives -1 here and Substring throws.
 				int j = attribStr.IndexOf( ":" );
-				attribs[i] = new Attrib( attribStr.Substring( 0, j ).TrimStart(), attribStr.Substring( j+1 ).TrimStart()  );
+				attribs[i] = new Attrib( attribStr.Substring( 0, j ).TrimStart().ToLower(), attribStr.Substring( j+1 ).TrimStart()  );
 				i++;
 			}
 

@@ -415,6 +415,8 @@ namespace Cmm
             // B&amp;C".
             s = Regex.Replace(s, "&(?!amp;|lt;|apos;|#\\d+;)", "&amp;");
             s = Regex.Replace(s, "\"", "&#034;");
+            s = Regex.Replace(s, "<", "&lt;");
+            s = Regex.Replace(s, ">", "&gt;");
             // A non-breaking space is written as a numeric reference so it survives the round trip
             // through the data file.
             s = Regex.Replace(s, "\u00A0", "&#160;");
@@ -569,7 +571,8 @@ namespace Cmm
             // The 16x16 swatch is the menu item's icon: it is filled with the colour and given a
             // 1-pixel black border, with width - 1 so the right and bottom edges stay inside the
             // bitmap.
-            Bitmap b = new Bitmap(16, 16, CreateGraphics());
+            Graphics wg = CreateGraphics();
+            Bitmap b = new Bitmap(16, 16, wg);
             Graphics g = Graphics.FromImage((Image)b);
 
             Brush brush = new SolidBrush(c);
@@ -577,7 +580,15 @@ namespace Cmm
             g.FillRectangle(brush, 0, 0, b.Width, b.Height);
             g.DrawRectangle(Pens.Black, 0, 0, b.Width - 1, b.Height - 1);
 
+            brush.Dispose();
+            g.Dispose();
+            wg.Dispose();
+
+            // The swatch it replaces is let go of.
+            Image old = previewBackgroundToolStripMenuItem.Image;
             previewBackgroundToolStripMenuItem.Image = b;
+            if (old != null)
+                old.Dispose();
         }
 
         private void SetBrowserBackgroundColor(Color c)
@@ -696,17 +707,18 @@ namespace Cmm
                 }
             }
 
-            // The config file is saved on every close, even when no project was opened.
-            SaveConfigFile();
+            // The config file is saved on close only when a project is open.
+            if (projFldr != null)
+                SaveConfigFile();
 
             Cmm.Properties.Settings.Default.Save();
 
             browser.Stop();
 
             // The temporary preview pages in the project folder are deleted when the form closes.
-            if (File.Exists(Global.BuildFilePath(projFldr, "TMP1.htm")))
+            if (projFldr != null && File.Exists(Global.BuildFilePath(projFldr, "TMP1.htm")))
                 File.Delete(Global.BuildFilePath(projFldr, "TMP1.htm"));
-            if (File.Exists(Global.BuildFilePath(projFldr, "TMP2.htm")))
+            if (projFldr != null && File.Exists(Global.BuildFilePath(projFldr, "TMP2.htm")))
                 File.Delete(Global.BuildFilePath(projFldr, "TMP2.htm"));
         }
 

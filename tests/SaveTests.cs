@@ -27,7 +27,7 @@ namespace Cmm.Tests
 				Assert.False( Ui.Item( f, "tsiSave" ).Enabled );
 
 				Ui.Click( f, "tsiInsert" );
-				Ui.SetProperty( f, "gridContent", "Text", "News & \"Events\"" );
+				Ui.SetProperty( f, "gridContent", "Text", "News & \"Events\" < Today >" );
 				Ui.SetProperty( f, "gridAll", "MenuElemFontSize", "15" );
 				Ui.SetProperty( f, "gridOutput", "Dtd", "HTML 4.01 Strict" );
 				Assert.True( Ui.Item( f, "toolStripBtnSaveProject" ).Enabled );
@@ -45,7 +45,7 @@ namespace Cmm.Tests
 				Assert.Contains( "url(\"arrow-down.gif\")", css );
 				string page = File.ReadAllText( Path.Combine( fldr, "pure-css-menu.htm" ) );
 				Assert.StartsWith( Properties.Resources.DTD_TEXT_HTML_401_STRICT, page );
-				Assert.Contains( "<li><a href=\"#\">News & \"Events\"</a></li>", page );
+				Assert.Contains( "<li><a href=\"#\">News & \"Events\" < Today ></a></li>", page );
 
 				XmlDocument data = new XmlDocument();
 				data.Load( Path.Combine( fldr, "cm-data.xml" ) );

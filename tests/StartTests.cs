@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,6 +10,8 @@ namespace Cmm.Tests
 		[Fact]
 		public void J1_MainWindowOpensWithOnlyTheProjectlessToolsEnabled()
 		{
+			string strayConfig = Path.Combine( Path.GetTempPath(), "cm-config.xml" );
+			File.Delete( strayConfig );
 			FormMain f = Ui.Start();
 			try
 			{
@@ -33,6 +36,8 @@ namespace Cmm.Tests
 			{
 				Ui.Close( f );
 			}
+			// closed with no project open: no config file is written anywhere
+			Assert.False( File.Exists( strayConfig ) );
 		}
 	}
 }
