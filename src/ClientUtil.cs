@@ -36,8 +36,7 @@ namespace Cmm
 
             // The page script must define GetCssAttribValue; the cast throws if it returns a
             // non-string.
-            string s =  (string) browser.Document.InvokeScript( "GetCssAttribValue", new object[] {selectorName, _attrib} );
-            return s; 
+            return (string) browser.Document.InvokeScript( "GetCssAttribValue", new object[] {selectorName, _attrib} );
         }
 
         internal static string GetCssText( WebBrowser browser )
@@ -51,8 +50,7 @@ namespace Cmm
         /// </summary>
         private static bool IsColorNamesEqual( string colorName1, string colorName2 )
         {
-            var color1 = Global.ConvertCssPropertyToColor(colorName1);
-            var c1 = color1.ToArgb();
+            var c1 = Global.ConvertCssPropertyToColor(colorName1).ToArgb();
             var c2 = Global.ConvertCssPropertyToColor(colorName2).ToArgb();
 
             return c1 == c2;

@@ -27,9 +27,7 @@ namespace Cmm
 
 			ConsolidateAttribs( sels );
 
-			string s =  GenerateCssFromSelectors( sels );
-
-			return s;
+			return GenerateCssFromSelectors( sels );
 		}
 
 		private class Attrib 

@@ -106,7 +106,7 @@ namespace Cmm
             Icon = Cmm.Properties.Resources.ICO_APP;
             Text = Global.PROG_TITLE_FULL;
 
-            browser.DocumentText = Cmm.Properties.Resources.NOOP_HTML.ToString();
+            browser.DocumentText = Cmm.Properties.Resources.NOOP_HTML;
 
             SetBrowserBackgroundToolStripMenuItemIcon();
 
@@ -398,13 +398,9 @@ namespace Cmm
 
         private string GetMenuInfoAttribs()
         {
-            string s = string.Empty;
-
             // The type attribute is written only when it is not 0, so horizontal menus save a bare
             // <menuinfo>.
-            s += menuInfoMenuType != 0 ? " type=\"" + menuInfoMenuType + "\"" : string.Empty;
-
-            return s;
+            return menuInfoMenuType != 0 ? " type=\"" + menuInfoMenuType + "\"" : string.Empty;
         }
 
         private string EscapeTextForXml(string s)
@@ -558,10 +554,7 @@ namespace Cmm
         {
             // The background is stored as the ARGB integer in decimal text; int.Parse throws if
             // the stored registry value is not a number.
-            int argb = int.Parse(browserBackground);
-            Color c = Color.FromArgb(argb);
-
-            return c;
+            return Color.FromArgb(int.Parse(browserBackground));
         }
 
         private void SetBrowserBackgroundToolStripMenuItemIcon()
@@ -573,7 +566,7 @@ namespace Cmm
             // bitmap.
             Graphics wg = CreateGraphics();
             Bitmap b = new Bitmap(16, 16, wg);
-            Graphics g = Graphics.FromImage((Image)b);
+            Graphics g = Graphics.FromImage(b);
 
             Brush brush = new SolidBrush(c);
 
@@ -726,10 +719,7 @@ namespace Cmm
         {
             if (histString != string.Empty)
             {
-                string[] result = histString.Split(';');
-                System.Collections.ArrayList list = new System.Collections.ArrayList(result);
-
-                return list;
+                return new System.Collections.ArrayList(histString.Split(';'));
             }
 
             return new System.Collections.ArrayList();
@@ -1001,7 +991,7 @@ namespace Cmm
             tsBtnMoveDown.Enabled = tsiMoveDown.Enabled = cmiMoveDown.Enabled = treeNode.NextNode != null;
 
             // Paste is offered only after something has been copied.
-            bool enablePaste = clipTreeView == null ? false : canInsertMenuItem;
+            bool enablePaste = clipTreeView != null && canInsertMenuItem;
             tsiPasteAtSameLevel.Enabled = cmiPaste.Enabled = tsiPasteAsSubMenu.Enabled = cmiPasteAsSub.Enabled = enablePaste;
         }
 
@@ -1101,9 +1091,7 @@ namespace Cmm
 
         private void treeCopy_Click(object sender, EventArgs e)
         {
-            TreeNode copied = treeView.SelectedNode;
-
-            CopyTreeNodeToClipboard(copied);
+            CopyTreeNodeToClipboard(treeView.SelectedNode);
 
             tsiPasteAtSameLevel.Enabled = tsiPasteAsSubMenu.Enabled = cmiPaste.Enabled = cmiPasteAsSub.Enabled = true;
         }
@@ -1187,10 +1175,8 @@ namespace Cmm
         /// </summary>
         private void UndoProperty(Type dataType, PropertyGrid propertyGrid, string lastProperty, object lastVal)
         {
-            Data d = (Data)propertyGrid.SelectedObject;
-
             PropertyInfo lastPropInfo = dataType.GetProperty(lastProperty, BindingFlags.Instance | BindingFlags.Public);
-            lastPropInfo.SetValue(d, lastVal, null);
+            lastPropInfo.SetValue(propertyGrid.SelectedObject, lastVal, null);
             propertyGrid.Refresh();
         }
 
@@ -1252,15 +1238,11 @@ namespace Cmm
             if(full)
                 SaveConfigFile();
 
-            string cssFileText = Css.GetText(this, projFldr, null);
-            Global.WriteFile(Global.BuildFilePath(projFldr, "cm-style.css"), cssFileText, false);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "cm-style.css"), Css.GetText(this, projFldr, null), false);
 
-            string htmlFileText = GetTestFileText();
-            string htmFullPath = Global.BuildFilePath(projFldr, "pure-css-menu.htm");
-            Global.WriteFile(htmFullPath, htmlFileText, false);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "pure-css-menu.htm"), GetTestFileText(), false);
 
-            htmFullPath = Global.BuildFilePath(projFldr, "cm-data.xml");
-            Global.WriteFile(htmFullPath, GetXmlfromTreeNodes(treeView.Nodes, 0), true);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "cm-data.xml"), GetXmlfromTreeNodes(treeView.Nodes, 0), true);
         }
 
         private void newProject_Click(object sender, EventArgs e)
@@ -1311,8 +1293,7 @@ namespace Cmm
 
             InitGUI(tmplName);
 
-            string testFileText = GetTestFileText();
-            Global.WriteFile(Global.BuildFilePath(projFldr, "pure-css-menu.htm"), testFileText, false);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "pure-css-menu.htm"), GetTestFileText(), false);
 
             EnableComponentsOnMenuDataLoad();
 
@@ -1378,12 +1359,9 @@ namespace Cmm
                 dtdText = Cmm.Properties.Resources.DTD_TEXT_HTML_401_TRANS;
             }
 
-            bool isHorzMenu = IsHorizontalMenu();
-
             string testFileText = Cmm.Properties.Resources.TEST_PAGE;
 
-            Color c = GetBrowserBackgroundColor();
-            testFileText = testFileText.Replace("@BACKGROUND", Global.ConvertColorToCssProperty(c));
+            testFileText = testFileText.Replace("@BACKGROUND", Global.ConvertColorToCssProperty(GetBrowserBackgroundColor()));
 
             testFileText = testFileText.Replace("@DTD", dtdText);
             testFileText = testFileText.Replace("@CLOSE_LINK", closeImgTag ? "/>" : ">");

@@ -19,9 +19,8 @@ namespace Cmm
 		{
 			InitializeComponent();
 
-			Button bt = btnOkay;
-			CancelButton = bt;
-			AcceptButton = bt;
+			CancelButton = btnOkay;
+			AcceptButton = btnOkay;
 		}
 
 		#region Assembly Attribute Accessors

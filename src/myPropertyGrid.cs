@@ -56,8 +56,7 @@ namespace Cmm {
                     s = "#" + s;
                 }
             }
-            Color c = Global.ConvertCssPropertyToColor(s);
-            return c;
+            return Global.ConvertCssPropertyToColor(s);
         }
 
     }
@@ -95,8 +94,6 @@ namespace Cmm {
                 this.copyright.Text = string.Format(International.ENGLISH_CULTURE, this.copyright.Text, DateTime.Now.Year, AssemblyCompany);
                 homePage.Text = "http://www.homepage.example";
             });
-           
-            return;
         }
        
         private static string AssemblyCompany {
