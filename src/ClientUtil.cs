@@ -17,26 +17,26 @@ namespace Cmm
         /// </summary>
         internal static string GetCssAttribValue( WebBrowser browser, string selectorName, string attrib )
         {
-            string _attrib;
+            string camelAttrib;
 			    
             // convert "-" attribute names to camel case
             if ( attrib.Contains( "-" ) )
             {
                 string[] arr = attrib.Split('-');
-                _attrib = arr[0];
+                camelAttrib = arr[0];
                 // An empty segment, such as one left by a doubled or trailing hyphen, makes
                 // Substring throw.
                 for ( int i=1; i<arr.Length; i++ )
-                    _attrib += arr[i].Substring(0,1).ToUpper() + arr[i].Substring(1);
+                    camelAttrib += arr[i].Substring(0,1).ToUpper() + arr[i].Substring(1);
             }
             else
             {
-                _attrib = attrib;
+                camelAttrib = attrib;
             }
 
             // The page script must define GetCssAttribValue; the cast throws if it returns a
             // non-string.
-            return (string) browser.Document.InvokeScript( "GetCssAttribValue", new object[] {selectorName, _attrib} );
+            return (string) browser.Document.InvokeScript( "GetCssAttribValue", new object[] {selectorName, camelAttrib} );
         }
 
         internal static string GetCssText( WebBrowser browser )

@@ -49,7 +49,7 @@ namespace Cmm
         private const string CONFIG_TAG_MENU_STRETCH = "menuStretch";
         private const string CONFIG_TAG_MENU_CENTER = "menuCenter";
 
-        // menu itens Tag names
+        // menu items Tag names
 
         private const string MI_TAG_UNDO = "undo";
         private const string MI_TAG_UP = "up";
@@ -232,20 +232,20 @@ namespace Cmm
         /// </summary>
         private void LoadConfigFileValues()
         {
-            string projCfgFldr = Global.BuildFilePath(projFldr, "cm-config.xml");
+            string projCfgFile = Global.BuildFilePath(projFldr, "cm-config.xml");
             projVersion = 0.0f;
             dtd = Cmm.Properties.Resources.DTD_NAME_HTML_401_TRANS;
             menuContWidth = 0;
             menuStretch = false;
             menuCenter = false;
 
-            if (File.Exists(projCfgFldr))
+            if (File.Exists(projCfgFile))
             {
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.IgnoreComments = true;
                 settings.IgnoreWhitespace = true;
 
-                XmlReader reader = XmlReader.Create(projCfgFldr, settings);
+                XmlReader reader = XmlReader.Create(projCfgFile, settings);
                 while (reader.Read())
                 {
                     if (reader.NodeType == XmlNodeType.Element)
@@ -288,13 +288,13 @@ namespace Cmm
         /// </summary>
         private void SaveConfigFile()
         {
-            string projCfgFldr = Global.BuildFilePath(projFldr, "cm-config.xml");
+            string projCfgFile = Global.BuildFilePath(projFldr, "cm-config.xml");
 
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             settings.IndentChars = "   ";
 
-            XmlWriter xmlWriter = XmlWriter.Create(projCfgFldr, settings);
+            XmlWriter xmlWriter = XmlWriter.Create(projCfgFile, settings);
 
             xmlWriter.WriteStartDocument();
             xmlWriter.WriteStartElement(CONFIG_TAG_ROOT);
@@ -1275,7 +1275,7 @@ namespace Cmm
 
             bool horzMenu = npd.btnHorz.Checked;
 
-            string tmplName = horzMenu ? Cmm.Properties.Resources.NEW_MENU_DATA_HORZ : Cmm.Properties.Resources.NEW_MENU_DATA_VERT;
+            string tmplDataText = horzMenu ? Cmm.Properties.Resources.NEW_MENU_DATA_HORZ : Cmm.Properties.Resources.NEW_MENU_DATA_VERT;
 
             if (horzMenu)
             {
@@ -1289,9 +1289,9 @@ namespace Cmm
 
             // The template data is written as the new project's data file and then loaded into the
             // tree.
-            Global.WriteFile(Global.BuildFilePath(projFldr, "cm-data.xml"), tmplName, true);
+            Global.WriteFile(Global.BuildFilePath(projFldr, "cm-data.xml"), tmplDataText, true);
 
-            InitGUI(tmplName);
+            InitGUI(tmplDataText);
 
             Global.WriteFile(Global.BuildFilePath(projFldr, "pure-css-menu.htm"), GetTestFileText(), false);
 
@@ -1330,7 +1330,7 @@ namespace Cmm
 
         private string GetTestFileText()
         {
-            bool closeImgTag = false;
+            bool closeLinkTag = false;
             string dtdText;
 
             // Any unknown DTD name falls back to HTML 4.01 Transitional. The XHTML types close the
@@ -1342,17 +1342,17 @@ namespace Cmm
             else if (dtd == Cmm.Properties.Resources.DTD_NAME_XHTML_1_TRANS)
             {
                 dtdText = Cmm.Properties.Resources.DTD_TEXT_XHTML_1_TRANS;
-                closeImgTag = true;
+                closeLinkTag = true;
             }
             else if (dtd == Cmm.Properties.Resources.DTD_NAME_XHTML_1_STRICT)
             {
                 dtdText = Cmm.Properties.Resources.DTD_TEXT_XHTML_1_STRICT;
-                closeImgTag = true;
+                closeLinkTag = true;
             }
             else if (dtd == Cmm.Properties.Resources.DTD_NAME_XHTML_11)
             {
                 dtdText = Cmm.Properties.Resources.DTD_TEXT_XHTML_11;
-                closeImgTag = true;
+                closeLinkTag = true;
             }
             else
             {
@@ -1364,7 +1364,7 @@ namespace Cmm
             testFileText = testFileText.Replace("@BACKGROUND", Global.ConvertColorToCssProperty(GetBrowserBackgroundColor()));
 
             testFileText = testFileText.Replace("@DTD", dtdText);
-            testFileText = testFileText.Replace("@CLOSE_LINK", closeImgTag ? "/>" : ">");
+            testFileText = testFileText.Replace("@CLOSE_LINK", closeLinkTag ? "/>" : ">");
 
             string divStart = GetContainerDivStart();
 

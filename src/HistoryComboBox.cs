@@ -36,7 +36,7 @@ namespace Cmm
 		/// otherwise inserts it at the top, so the most recent new entry is index 0 and no case
 		/// variant is added twice.
 		/// </summary>
-		internal void NewItemHandlr( string newItemTxt )
+		internal void NewItemHandler( string newItemTxt )
 		{
 			int ndx = -1;
 

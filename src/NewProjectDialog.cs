@@ -40,7 +40,7 @@ namespace Cmm
 			fbd.SelectedPath = cbFolder.Text;
 
 			if ( fbd.ShowDialog() == DialogResult.OK )
-				cbFolder.NewItemHandlr( fbd.SelectedPath );
+				cbFolder.NewItemHandler( fbd.SelectedPath );
 		}
 
 		/// <summary>

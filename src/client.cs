@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 namespace Cmm
 {
-	#region MyTreeView
+	#region MyTreeNode
 
 	/// <summary>
 	/// Tree node that also stores the link address, target frame and tag name of a menu item.
