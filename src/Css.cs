@@ -272,7 +272,7 @@ namespace Cmm
 			{
 				foreach( string mem in sel.mergeList )
 				{
-					s += ",\r\n" + mem;
+					s += "," + LF + mem;
 				}
 			}
 

@@ -235,7 +235,7 @@ namespace Cmm
             string projCfgFile = Global.BuildFilePath(projFldr, "cm-config.xml");
             projVersion = 0.0f;
             dtd = Cmm.Properties.Resources.DTD_NAME_HTML_401_TRANS;
-            menuContWidth = 0;
+            menuContWidth = DEF_MENU_WIDTH;
             menuStretch = false;
             menuCenter = false;
 
@@ -499,7 +499,7 @@ namespace Cmm
 
             // The top level of a horizontal menu never gets the "arrow-pad" class; a list at any
             // other level gets it when at least one of its entries has children.
-            if (level != 0 || this.menuInfoMenuType != 0)
+            if (level != 0 || !IsHorizontalMenu())
                 foreach (TreeNode t in treeNodes)
                 {
                     if (t.Nodes.Count > 0)

@@ -66,7 +66,7 @@ namespace Cmm
 			dataType = data.GetType();
 			formMain = data.formMain;
 			// Menu type 0 is treated as a horizontal menu.
-			isHorizontalMenu = formMain.menuInfoMenuType == 0;
+			isHorizontalMenu = formMain.IsHorizontalMenu();
 
 			AddDescriptors();
 
