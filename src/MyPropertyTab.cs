@@ -13,7 +13,6 @@ namespace Cmm
 		protected FormMain formMain;
 		protected Type dataType;
 		protected Data data;
-		private bool isHorizontalMenu;
 
 		/// <summary>
 		/// The indexer returns null for an unknown name, and that null is added as it is.
@@ -21,7 +20,7 @@ namespace Cmm
 		protected static void AddPropertyDescriptor( PropertyDescriptorCollection src, PropertyDescriptorCollection dst, string propertyName )
 		{
 			dst.Add( src[propertyName] );
-			}
+		}
 
 		/// <summary>
 		/// Disabled properties stay visible in the grid but are made read-only by cloning the
@@ -65,8 +64,6 @@ namespace Cmm
 			data = (Data) component;
 			dataType = data.GetType();
 			formMain = data.formMain;
-			// Menu type 0 is treated as a horizontal menu.
-			isHorizontalMenu = formMain.IsHorizontalMenu();
 
 			AddDescriptors();
 
@@ -86,5 +83,5 @@ namespace Cmm
 		/// </summary>
 		public override Bitmap Bitmap
 		{ get { return new Bitmap( 16, 16 ); } }
-}
+	}
 }

@@ -38,8 +38,8 @@ namespace Cmm
 					if (titleAttribute.Title != "")
 					{
 						return titleAttribute.Title;
-						}
 					}
+				}
 				// CodeBase is a URI, and only its last segment without extension is kept, e.g.
 				// ".../Cmm.exe" gives "Cmm".
 				return System.IO.Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase);
@@ -51,7 +51,7 @@ namespace Cmm
 			get
 			{
 				return Assembly.GetExecutingAssembly().GetName().Version.ToString();
-				}
+			}
 		}
 
 		public string AssemblyDescription
@@ -114,7 +114,7 @@ namespace Cmm
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			Global.WebsiteOpenPage("/order/redir.php");
-	  }
+		}
 
 		protected override void Dispose( bool disposing )
 		{
