@@ -848,7 +848,7 @@ namespace Cmm
                     treeUndoInfo.insertBackAsChild = true;
                 }
                 else // necessary for insert into the same position
-                    treeUndoInfo.insertAtindex = srcTreeNode.Index;
+                    treeUndoInfo.insertAtIndex = srcTreeNode.Index;
 
                 srcTreeNode.Remove();
             }
@@ -1161,7 +1161,7 @@ namespace Cmm
                     }
                     else
                     {
-                        treeNodes.Insert(treeUndoInfo.insertAtindex, deleted);
+                        treeNodes.Insert(treeUndoInfo.insertAtIndex, deleted);
                     }
                 }
             }

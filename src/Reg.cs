@@ -11,18 +11,18 @@ namespace Cmm
         /// </summary>
         private static Microsoft.Win32.RegistryKey regKey = Registry.CurrentUser.CreateSubKey( KEY_BASE );
 
-        internal static void SetKeyAsString( string key, string defVal )
+        internal static void SetKeyAsString( string key, string val )
         {
-            regKey.SetValue( key, defVal );
+            regKey.SetValue( key, val );
         }
 
         /// <summary>
         /// Booleans are stored as the strings "true" and "false", not as registry DWORDs, so they
         /// are read back as strings.
         /// </summary>
-        internal static void SetKeyAsBool( string key, bool defVal )
+        internal static void SetKeyAsBool( string key, bool val )
         {
-            regKey.SetValue( key, defVal ? "true" : "false" );
+            regKey.SetValue( key, val ? "true" : "false" );
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Cmm
 	{
 		internal TreeNode targetNode;
 		internal TreeNode parent;
-		internal int insertAtindex;
+		internal int insertAtIndex;
 		internal bool insertBackAsChild;
 		internal TreeUndoType type;
 	}
