@@ -31,7 +31,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemFontSize, "MenuElemFontSize");
+				SaveUndo(this.MenuElemFontSize, "MenuElemFontSize", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "font-size", value + "px");
 			}
 		}
@@ -47,7 +47,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemFontFamily, "MenuElemFontFamily");
+				SaveUndo(this.MenuElemFontFamily, "MenuElemFontFamily", UndoSource.Appearance);
 				// the value goes to the page inside double quotes: names are quoted with single ones
 				SetCss(SEL_NORMAL, "font-family", value.Replace("\"", "'"));
 			}
@@ -64,7 +64,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemCaps, "MenuElemCaps");
+				SaveUndo(this.MenuElemCaps, "MenuElemCaps", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "text-transform", value ? "uppercase" : "none");
 			}
 		}
@@ -81,7 +81,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemBold, "MenuElemBold");
+				SaveUndo(this.MenuElemBold, "MenuElemBold", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "font-weight", value ? "bold" : "normal");
 			}
 		}
@@ -97,7 +97,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuPaddingWidth, "MenuPaddingWidth");
+				SaveUndo(this.MenuPaddingWidth, "MenuPaddingWidth", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "padding-left", value + "px");
 				SetCss(SEL_NORMAL, "padding-right", value + "px");
 			}
@@ -114,7 +114,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuPaddingHeight, "MenuPaddingHeight");
+				SaveUndo(this.MenuPaddingHeight, "MenuPaddingHeight", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "padding-top", value + "px");
 				SetCss(SEL_NORMAL, "padding-bottom", value + "px");
 			}
@@ -134,7 +134,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemBorder, "MenuElemBorder");
+				SaveUndo(this.MenuElemBorder, "MenuElemBorder", UndoSource.Appearance);
 				foreach (string side in SIDES)
 					SetCss(SEL_NORMAL, "border-" + side + "-color", Global.ConvertColorToCssProperty(value));
 			}
@@ -152,7 +152,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemBackgroundColor, "MenuElemBackgroundColor");
+				SaveUndo(this.MenuElemBackgroundColor, "MenuElemBackgroundColor", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "background-color", Global.ConvertColorToCssProperty(value));
 			}
 		}
@@ -169,7 +169,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemTextColor, "MenuElemTextColor");
+				SaveUndo(this.MenuElemTextColor, "MenuElemTextColor", UndoSource.Appearance);
 				SetCss(SEL_NORMAL, "color", Global.ConvertColorToCssProperty(value));
 			}
 		}
@@ -188,7 +188,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemBackgroundColorOver, "MenuElemBackgroundColorOver");
+				SaveUndo(this.MenuElemBackgroundColorOver, "MenuElemBackgroundColorOver", UndoSource.Appearance);
 				SetCss(SEL_OVER, "background-color", Global.ConvertColorToCssProperty(value));
 			}
 		}
@@ -205,7 +205,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemUnderlineOver, "MenuElemUnderlineOver");
+				SaveUndo(this.MenuElemUnderlineOver, "MenuElemUnderlineOver", UndoSource.Appearance);
 				SetCss(SEL_OVER, "text-decoration", value ? "underline" : "none");
 			}
 		}
@@ -222,23 +222,11 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuElemTextColorOver, "MenuElemTextColorOver");
+				SaveUndo(this.MenuElemTextColorOver, "MenuElemTextColorOver", UndoSource.Appearance);
 				SetCss(SEL_OVER, "color", Global.ConvertColorToCssProperty(value));
 			}
 		}
 	//-------------------------------------------------------
-		/// <summary>
-		/// The previous value, name and grid are recorded before a change so an Appearance undo
-		/// can restore them.
-		/// </summary>
-		private void SaveUndo(object lastVal, string lastName)
-		{
-			formMain.lastPropVal = lastVal;
-			formMain.lastPropName = lastName;
-			formMain.lastPropGrid = propGrid;
-			formMain.EnableAllUndo(UndoSource.Appearance);
-		}
-
 		/// <summary>
 		/// While the browser loads a page it has no document, and there is nothing to read.
 		/// </summary>

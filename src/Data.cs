@@ -23,5 +23,17 @@ namespace Cmm
 			// The browser is taken from the form when the object is built.
 			browser = formMain.browser;
 		}
+
+		/// <summary>
+		/// The previous value, name and grid are recorded before a change so an undo of that
+		/// source can restore them.
+		/// </summary>
+		protected void SaveUndo( object lastVal, string lastName, UndoSource source )
+		{
+			formMain.lastPropVal = lastVal;
+			formMain.lastPropName = lastName;
+			formMain.lastPropGrid = propGrid;
+			formMain.EnableAllUndo( source );
+		}
 	}
 }

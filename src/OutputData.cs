@@ -19,7 +19,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.Dtd, "Dtd");
+				SaveUndo(this.Dtd, "Dtd", UndoSource.Output);
 
 				formMain.dtd = value;
 			}
@@ -36,7 +36,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuCenter, "MenuCenter");
+				SaveUndo(this.MenuCenter, "MenuCenter", UndoSource.Output);
 
 				formMain.menuCenter = value;
 				NoticeDialog.Show(Properties.Resources.MSG_CENTER_PROP_SET, false, ref formMain.ignoreCenterPropSet);
@@ -54,7 +54,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuContainerWidth, "MenuContainerWidth");
+				SaveUndo(this.MenuContainerWidth, "MenuContainerWidth", UndoSource.Output);
 
 				formMain.menuContWidth = value;
 			}
@@ -71,7 +71,7 @@ namespace Cmm
 			}
 			set
 			{
-				SaveUndo(this.MenuStretch, "MenuStretch");
+				SaveUndo(this.MenuStretch, "MenuStretch", UndoSource.Output);
 
 				formMain.menuStretch = value;
 				// the container width is editable only while stretch is on
@@ -80,18 +80,6 @@ namespace Cmm
 			}
 		}
 	//-------------------------------------------------------
-		/// <summary>
-		/// The previous value, name and grid are recorded before a change so an Output undo can
-		/// restore them.
-		/// </summary>
-		private void SaveUndo(object lastVal, string lastName)
-		{
-			formMain.lastPropVal = lastVal;
-			formMain.lastPropName = lastName;
-			formMain.lastPropGrid = propGrid;
-			formMain.EnableAllUndo(UndoSource.Output);
-		}
-
 		/// <summary>
 		/// Offers the five DTD names as a fixed list.
 		/// </summary>
