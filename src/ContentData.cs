@@ -18,12 +18,7 @@ namespace Cmm
 			}
 			set
 			{
-				// The previous value, name and grid are recorded before the change so a Content
-				// undo can restore them.
-				formMain.lastPropVal = this.Text;
-				formMain.lastPropName = "Text";
-				formMain.lastPropGrid = propGrid;
-				formMain.EnableAllUndo(UndoSource.Content);
+				SaveUndo(this.Text, "Text", UndoSource.Content);
 
 				// update tree node caption
 				formMain.treeView.SelectedNode.Text = (value == string.Empty ? null : value);
@@ -44,10 +39,7 @@ namespace Cmm
 			}
 			set
 			{
-				formMain.lastPropVal = this.URL;
-				formMain.lastPropName = "URL";
-				formMain.lastPropGrid = propGrid;
-				formMain.EnableAllUndo(UndoSource.Content);
+				SaveUndo(this.URL, "URL", UndoSource.Content);
 
 				((MyTreeNode)(formMain.treeView.SelectedNode)).url = (value == string.Empty ? null : value);
 				formMain.UpdateMenuFromTree();
@@ -65,10 +57,7 @@ namespace Cmm
 			}
 			set
 			{
-				formMain.lastPropVal = this.Target;
-				formMain.lastPropName = "Target";
-				formMain.lastPropGrid = propGrid;
-				formMain.EnableAllUndo(UndoSource.Content);
+				SaveUndo(this.Target, "Target", UndoSource.Content);
 
 				((MyTreeNode)(formMain.treeView.SelectedNode)).target = (value == string.Empty ? null : value);
 				formMain.UpdateMenuFromTree();
